@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class testScript : MonoBehaviour
+{
+    public float speed;
+    
+    public testScript()
+    {
+        speed = 1;
+    }
+    
+    public void Start()
+    {
+    }
+    
+    public void Update()
+    {
+    }
+}
