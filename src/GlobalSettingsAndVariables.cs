@@ -20,6 +20,10 @@ public class GlobalSettingsAndVariables : MonoBehaviour
     public string rateGameLink_googlePlay = string.Empty;
     public string rateGameLink_amazon = string.Empty;
     public string rateGameLink_ios = string.Empty;
+    public string rateGameLink_slideme = string.Empty;
+    public string rateGameLink_opera = string.Empty;
+    public string rateGameLink_samsung = string.Empty;
+    public string rateGameLink_mobango = string.Empty;
     public string tapjoy_googlePlay_appID;
     public string tapjoy_googlePlay_appSecretKey;
     public string tapjoy_amazon_appID;
@@ -55,6 +59,10 @@ public class GlobalSettingsAndVariables : MonoBehaviour
         PlayerPrefs.SetString("rateGameLink_googlePlay", rateGameLink_googlePlay);
         PlayerPrefs.SetString("rateGameLink_amazon", rateGameLink_amazon);
         PlayerPrefs.SetString("rateGameLink_ios", rateGameLink_ios);
+        PlayerPrefs.SetString("rateGameLink_slideme", rateGameLink_slideme);
+        PlayerPrefs.SetString("rateGameLink_opera", rateGameLink_opera);
+        PlayerPrefs.SetString("rateGameLink_samsung", rateGameLink_samsung);
+        PlayerPrefs.SetString("rateGameLink_mobango", rateGameLink_mobango);
         PlayerPrefs.SetString("tapjoy_googlePlay_appID", tapjoy_googlePlay_appID);
         PlayerPrefs.SetString("tapjoy_googlePlay_appSecretKey", tapjoy_googlePlay_appSecretKey);
         PlayerPrefs.SetString("tapjoy_amazon_appID", tapjoy_amazon_appID);

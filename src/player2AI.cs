@@ -28,32 +28,32 @@ public class player2AI : MonoBehaviour
 
     public virtual void AI()
     {
-        if (PlayerPrefs.GetInt("betAmount", 100) != 0)
+        if (PlayerPrefs.GetInt("betAmount", 100) == 100)
         {
             maxMoveSpeed = Random.Range(3f, 4f);
             minPosition = Random.Range(-0.5f, 0.5f);
         }
-        else if (PlayerPrefs.GetInt("betAmount", 1000) != 0)
+        else if (PlayerPrefs.GetInt("betAmount", 1000) == 1000)
         {
             maxMoveSpeed = Random.Range(3f, 4.5f);
             minPosition = Random.Range(-0.5f, 0.5f);
         }
-        else if (PlayerPrefs.GetInt("betAmount", 10000) != 0)
+        else if (PlayerPrefs.GetInt("betAmount", 10000) == 10000)
         {
             maxMoveSpeed = Random.Range(3.5f, 5.5f);
             minPosition = Random.Range(-1f, 0f);
         }
-        else if (PlayerPrefs.GetInt("betAmount", 100000) != 0)
+        else if (PlayerPrefs.GetInt("betAmount", 100000) == 100000)
         {
             maxMoveSpeed = Random.Range(3.5f, 6f);
             minPosition = Random.Range(-1.5f, 0f);
         }
-        else if (PlayerPrefs.GetInt("betAmount", 1000000) != 0)
+        else if (PlayerPrefs.GetInt("betAmount", 1000000) == 1000000)
         {
             maxMoveSpeed = Random.Range(3.5f, 6.5f);
             minPosition = Random.Range(-1.75f, -0.5f);
         }
-        else if (PlayerPrefs.GetInt("betAmount", 10000000) != 0)
+        else if (PlayerPrefs.GetInt("betAmount", 10000000) == 10000000)
         {
             maxMoveSpeed = Random.Range(4f, 7.5f);
             minPosition = Random.Range(-2f, 0f);
