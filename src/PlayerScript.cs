@@ -27,7 +27,7 @@ public class PlayerScript : MonoBehaviour {
 		if (Input.GetMouseButton (0)) {
 			ray = Camera.main.ScreenPointToRay ( Input.mousePosition );
 			if ( Physics.Raycast( ray, out rayCastHit ) )
-				characterNewXPosition = rayCastHit.point.x;
+				characterNewXPosition = Mathf.Clamp( rayCastHit.point.x, maxLeft, maxRight );
 		}
 		float newXPos = Mathf.MoveTowards( myTransform.localPosition.x, characterNewXPosition, maxMoveSpeed * Time.smoothDeltaTime );
 		Vector3 newPos = myTransform.localPosition;
