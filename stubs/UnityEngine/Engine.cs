@@ -218,7 +218,7 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        static string file => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "UnityStandIn", "PlayerPrefs.txt");
+        static string file => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "UnityStandIn", "PlayerPrefs.txt");
 
         static Dictionary<string, string> Values => values ??= File.Exists(file)
             ? File.ReadAllLines(file).Select(l => l.Split('\t', 2)).ToDictionary(p => p[0], p => p[1])
