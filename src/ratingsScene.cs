@@ -8,10 +8,6 @@ public class ratingsScene : MonoBehaviour
     public Sounds sounds;
 
     
-    public ratingsScene()
-    {
-    }
-
     public void Awake()
     {
         if (PlayerPrefs.GetInt("gameRated") == 1)
@@ -21,14 +17,14 @@ public class ratingsScene : MonoBehaviour
         }
         
         Time.timeScale = 1;
-        sounds = ((Sounds)(GameObject.Find("Sounds")).GetComponent(typeof(Sounds)));
+        sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
     }
 
     public void Update()
     {
         if (Input.GetMouseButtonDown(0))
         {
-            Ray ray = (Camera.main).ScreenPointToRay(Input.mousePosition);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit2D hit = Physics2D.GetRayIntersection(ray, Mathf.Infinity);
             if (hit.collider != null)
             {
@@ -37,9 +33,9 @@ public class ratingsScene : MonoBehaviour
                     sounds.PlayTouchSound();
                     ShowRateGameLink();
                     PlayerPrefs.SetInt("gameRated", 1);
-                    if (((bool)(GameObject.Find("FlurryPersistantObject"))))
+                    if (GameObject.Find("FlurryPersistantObject"))
                     {
-                        (GameObject.Find("FlurryPersistantObject")).BroadcastMessage("TrackEvent", "Ok I will Rate");
+                        GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "Ok I will Rate");
                     }
                 }
                 else
@@ -49,9 +45,9 @@ public class ratingsScene : MonoBehaviour
                         sounds.PlayTouchSound();
                         PlayerPrefs.SetInt("gameRated", 2);
                         Invoke("GoToMainMenu", 0.75f);
-                        if (((bool)(GameObject.Find("FlurryPersistantObject"))))
+                        if (GameObject.Find("FlurryPersistantObject"))
                         {
-                            (GameObject.Find("FlurryPersistantObject")).BroadcastMessage("TrackEvent", "MayBeLater");
+                            GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "MayBeLater");
                         }
                     }
                     else
@@ -61,9 +57,9 @@ public class ratingsScene : MonoBehaviour
                             sounds.PlayTouchSound();
                             PlayerPrefs.SetInt("gameRated", 3);
                             Invoke("GoToMainMenu", 0.75f);
-                            if (((bool)(GameObject.Find("FlurryPersistantObject"))))
+                            if (GameObject.Find("FlurryPersistantObject"))
                             {
-                                (GameObject.Find("FlurryPersistantObject")).BroadcastMessage("TrackEvent", "NoNever");
+                                GameObject.Find("FlurryPersistantObject").BroadcastMessage("TrackEvent", "NoNever");
                             }
                         }
                     }
