@@ -18,13 +18,9 @@ public class LivesScript : MonoBehaviour
     public Sprite[] sprites;
     public SpriteRenderer spriteRenderer;
     
-    public LivesScript()
-    {
-    }
-    
     public void Start()
     {
-        spriteRenderer = ((SpriteRenderer)((GameObject)this.gameObject).GetComponent(typeof(SpriteRenderer)));
+        spriteRenderer = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
     }
     
     public void Lives(int numOfLives)
