@@ -5,7 +5,6 @@ public class player2AI : MonoBehaviour
 {
     public GameObject ball;
     private Vector2 ballPosition;
-    private object ballRigidbody;
     private Transform myTransform;
     private float characterNewXPosition;
     public float maxMoveSpeed = 37;
@@ -18,7 +17,7 @@ public class player2AI : MonoBehaviour
     {
         myTransform = transform;
         ball = GameObject.Find("ball");
-        ballPosition = (Vector2)ball.transform.position;
+        ballPosition = ball.transform.position;
     }
 
     public virtual void Start()
@@ -65,15 +64,13 @@ public class player2AI : MonoBehaviour
     {
         if (!gameOver)
         {
-            float ballRigbodyVel;
-            ballRigbodyVel = default(float);
             // check the y velocity so the enemy knows if the ball is going up or down
-            ballRigbodyVel = ball.GetComponent<Rigidbody2D>().velocity.y;
+            float ballVelocityY = ball.GetComponent<Rigidbody2D>().velocity.y;
             // Track the ball as soon as it spawns
-            ballPosition = (Vector2)ball.transform.position;
+            ballPosition = ball.transform.position;
             // if ball's y position is greater than coded point
             // and if ball's y velocity is greater than 0
-            if (ballPosition.y > minPosition && ballRigbodyVel > 0)
+            if (ballPosition.y > minPosition && ballVelocityY > 0)
             {
                 // if ball's x position is greater than the enemy
                 // and if enemy position is smaller than maxRight
@@ -83,9 +80,9 @@ public class player2AI : MonoBehaviour
                     if (transform.position.x < maxRight)
                     {
                         characterNewXPosition = ballPosition.x;
-                        float yPos = Mathf.MoveTowards(myTransform.localPosition.x, characterNewXPosition, maxMoveSpeed * Time.smoothDeltaTime);
+                        float newXPos = Mathf.MoveTowards(myTransform.localPosition.x, characterNewXPosition, maxMoveSpeed * Time.smoothDeltaTime);
                         Vector3 myNewPosition = myTransform.localPosition;
-                        myNewPosition.x = yPos;
+                        myNewPosition.x = newXPos;
                         myTransform.localPosition = myNewPosition;
                         return;
                     }
@@ -98,9 +95,9 @@ public class player2AI : MonoBehaviour
                     if (transform.position.x > maxLeft)
                     {
                         characterNewXPosition = ballPosition.x;
-                        float yPos = Mathf.MoveTowards(myTransform.localPosition.x, characterNewXPosition, maxMoveSpeed * Time.smoothDeltaTime);
+                        float newXPos = Mathf.MoveTowards(myTransform.localPosition.x, characterNewXPosition, maxMoveSpeed * Time.smoothDeltaTime);
                         Vector3 myNewPosition = myTransform.localPosition;
-                        myNewPosition.x = yPos;
+                        myNewPosition.x = newXPos;
                         myTransform.localPosition = myNewPosition;
                     }
                 }
