@@ -22,9 +22,9 @@ public class CloudScript : MonoBehaviour
             float randomY = Random.Range(-3f, 4.5f);
 			transform.position = new Vector3(transform.position.x, randomY, transform.position.z);
 
-            int initialSize = 6;
+            int respawnX = 6;
             
-            transform.position = new Vector3(initialSize, transform.position.y, transform.position.z);
+            transform.position = new Vector3(respawnX, transform.position.y, transform.position.z);
         }
 	}
 }
