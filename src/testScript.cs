@@ -3,12 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class testScript : MonoBehaviour
 {
-    public float speed;
-    
-    public testScript()
-    {
-        speed = 1;
-    }
+    public float speed = 1;
     
     public void Start()
     {
