@@ -11,8 +11,8 @@ public class CoinScript : MonoBehaviour
     void Start()
     {
 		Destroy(gameObject, 6);
-        mainGameScript = ((MainGame)GameObject.Find("MainGame").GetComponent(typeof(MainGame)));
-        sounds = ((Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds)));
+        mainGameScript = (MainGame)GameObject.Find("MainGame").GetComponent(typeof(MainGame));
+        sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
     }
     
     void Update()

@@ -12,7 +12,7 @@ public class EnemyScript : MonoBehaviour
 
 	virtual public void Start () 
     {
-        sounds = ((Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds)));
+        sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
         force = new Vector2(Random.Range(minX, maxX), Random.Range(minY, maxY));
 	}
     virtual public void Update()

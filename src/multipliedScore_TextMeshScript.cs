@@ -11,7 +11,7 @@ public class multipliedScore_TextMeshScript : MonoBehaviour
     {
         score = PlayerPrefs.GetInt("scoreInThisRound");
         textMesh = (TextMesh)GetComponent(typeof(TextMesh));
-        textMesh.text = ("+" + PlayerPrefs.GetInt("scoreInThisRound"));
+        textMesh.text = "+" + PlayerPrefs.GetInt("scoreInThisRound");
     }
 
     public virtual void Start()
